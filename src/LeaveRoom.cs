@@ -50,9 +50,9 @@ public class LeaveRoom : MonoBehaviour {
 				Debug.Log ("DOOR FADE");
 				CanvasGroup doorCanvas = GameObject.Find ("DoorCanvas").GetComponent<CanvasGroup> ();
 				doorCanvas.alpha = 1;
-				// This loop never yields, so the whole fade completes within one frame.
 				while (doorCanvas.alpha > 0) {
 					doorCanvas.alpha -= Time.deltaTime / 2;
+					yield return null;
 				}
 				if (doorCanvas.alpha == 0) {
 					doorCanvas.interactable = true;
