@@ -18,7 +18,7 @@ public class ClickOn : MonoBehaviour {
 		if (SceneManager.GetActiveScene ().buildIndex == 0){
 			SceneManager.LoadScene ("Prototype_MainMenu");
 		}
-		if (SceneManager.GetActiveScene ().buildIndex != 0 && myScriptableObject.i != 10) {
+		else if (SceneManager.GetActiveScene ().buildIndex != 0 && myScriptableObject.i != 10) {
 			SceneManager.LoadScene ("Prototype_Hallway");
 		}
 		else{
